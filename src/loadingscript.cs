@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class loadingscript : MonoBehaviour {
+	private string leveltobeloaded;
+	// Use this for initialization
+	void Start () {
+		leveltobeloaded=PlayerPrefs.GetString("leveltoload");
+		// The loading scene stays on screen for two seconds before the next scene loads.
+		Invoke("loadlevel",2.0f);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	void loadlevel(){
+		Application.LoadLevel("1");
+	}
+}

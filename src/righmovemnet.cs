@@ -1,0 +1,50 @@
+using UnityEngine;
+using UnitySampleAssets.Vehicles.Car;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public class righmovemnet : MonoBehaviour, IEventSystemHandler
+{
+    private CarUserControl CU;
+    private bool buttonHeld;
+	public Button btn2;
+	private moveleft lf;
+
+    public float maxSpeed = 10f;
+
+    public void pressed(BaseEventData eventData)
+    {
+        buttonHeld = true;
+    }
+
+    public void notpressed(BaseEventData eventData)
+    {
+        buttonHeld = false;
+    }
+
+	// Use this for initialization
+	void Start () {
+		// btn2 must carry a moveleft component; Update reads its buttonHeld every frame.
+		lf = btn2.GetComponent<moveleft> ();
+	}
+	
+	// Update is called once per frame
+	public void Update() {
+
+		float m = PlayerPrefs.GetFloat ("move");
+	
+		if (buttonHeld) {
+			PlayerPrefs.SetFloat("move",1f);
+		}
+		// Cleared only when both buttons are up, so releasing right keeps a value set by a held
+		// left button.
+		if ((lf.buttonHeld == false) &&(buttonHeld == false)) 
+		{
+			PlayerPrefs.SetFloat("move",0f);
+			
+		}
+
+
+	}
+        
+}
