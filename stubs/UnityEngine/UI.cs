@@ -1,0 +1,45 @@
+// Stand-in for Unity's UI (UnityEngine.UI), event system interfaces (UnityEngine.EventSystems) and
+// social platforms (placeholders, so the scripts' using lines stay). The host calls the handlers.
+namespace UnityEngine.UI
+{
+    public class Graphic : MonoBehaviour
+    {
+        public RectTransform rectTransform { get { return transform as RectTransform; } }
+    }
+
+    public class Image : Graphic { }
+
+    public class Text : Graphic
+    {
+        public string text { get; set; }
+    }
+
+    public class Button : MonoBehaviour { }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public interface IEventSystemHandler { }
+    public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
+    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
+    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+
+    public class BaseEventData { }
+
+    public class PointerEventData : BaseEventData
+    {
+        public Vector2 position { get; set; }
+        public Camera pressEventCamera { get; set; }
+    }
+}
+
+namespace UnityEngine.SocialPlatforms
+{
+    public class Local { }
+}
+
+namespace UnityEngine.SocialPlatforms.GameCenter
+{
+    public class GameCenterPlatform { }
+}

@@ -1,0 +1,38 @@
+using Heyzap;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test builds the objects its scene would hold, with the real scripts on them, on a clean
+/// engine: no objects, no prefs, time at zero and running, and the game's statics as at launch.
+/// </summary>
+public abstract class GameTest
+{
+    protected GameTest()
+    {
+        Engine.Reset();
+        HeyzapAds.publisherId = null;
+        HZInterstitialAd.shows = 0;
+        timeleft.islevelfailed = false;
+        flyingdetect.count = 0;
+        passenger_stop_manage.pssenger_done = 0;
+        ArrowGPS.target = null;
+    }
+
+    protected static GameObject Obj(string name, GameObject parent = null, bool active = true)
+    {
+        var g = new GameObject(name);
+        if (parent != null) g.transform.SetParent(parent.transform);
+        g.SetActive(active);
+        return g;
+    }
+
+    protected static T Add<T>(string name = null) where T : Component
+    {
+        return new GameObject(name ?? typeof(T).Name).AddComponent<T>();
+    }
+
+    protected static void Click(Component c) { c.SendMessage("OnMouseDown"); }
+}
