@@ -14,6 +14,7 @@ public class loadingscript : MonoBehaviour {
 	
 	}
 	void loadlevel(){
-		Application.LoadLevel("1");
+		PlayerPrefs.SetInt("gamestart",1);
+		Application.LoadLevel(leveltobeloaded);
 	}
 }
