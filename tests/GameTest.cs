@@ -35,4 +35,23 @@ public abstract class GameTest
     }
 
     protected static void Click(Component c) { c.SendMessage("OnMouseDown"); }
+
+    /// <summary>A bus as the levels hold it: a rigidbody, and children 0 animator, 1 fan, 2 fly joystick.</summary>
+    protected static GameObject Bus(string name)
+    {
+        var bus = Obj(name);
+        bus.AddComponent<Rigidbody>();
+        Obj("model", bus).AddComponent<Animator>();
+        Obj("fan", bus);
+        Obj("flyjoystick", bus, false);
+        return bus;
+    }
+
+    /// <summary>A collider on its own object with the given tag, as physics hands triggers in.</summary>
+    protected static Collider Tagged(string tag)
+    {
+        var g = Obj(tag);
+        g.tag = tag;
+        return g.AddComponent<Collider>();
+    }
 }
