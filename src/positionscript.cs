@@ -13,7 +13,6 @@ public class positionScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		int playerpos=PlayerPrefs.GetInt("playercar");
-		// The stored position is zero-based, so 0 is shown as "1".
-		Carpostext.text=""+(playerpos+1);
+		Carpostext.text=""+playerpos;
 	}
 }

@@ -19,6 +19,6 @@ public class postext : MonoBehaviour {
 		// The lap is stored as a string and shown exactly as saved.
 		string currentlap=PlayerPrefs.GetString("lap");
 		laptext.text=currentlap;
-		Carpostext.text=""+(playerpos+1);
+		Carpostext.text=""+playerpos;
 	}
 }

@@ -19,13 +19,14 @@ namespace UnityEngine
         /// <summary>The collider the host has put this wheel on, or null when it is in the air.</summary>
         public Collider ground;
 
-        /// <summary>As in Unity, an inactive wheel, or one whose rigidbody is kinematic, reports no hit.</summary>
+        /// <summary>As in Unity, an inactive wheel, one whose rigidbody is kinematic, or one on an
+        /// inactive or disabled collider reports no hit.</summary>
         public bool GetGroundHit(out WheelHit hit)
         {
             hit = new WheelHit();
             for (var t = transform; t != null; t = t.parent)
                 if (t.GetComponent<Rigidbody>() is Rigidbody body) { if (body.isKinematic) return false; break; }
-            if (ground == null || !gameObject.activeInHierarchy) return false;
+            if (ground == null || !ground.enabled || !ground.gameObject.activeInHierarchy || !gameObject.activeInHierarchy) return false;
             hit.collider = ground;
             return true;
         }
