@@ -153,9 +153,9 @@ public class RaceTests : GameTest
 		Assert.False(left.levelcomplete_nexylevelbtn.activeSelf);
 		Assert.True(AudioListener.pause);
 		Assert.Equal(0, Time.timeScale);
-		string shown = up.timerLabel.text;
+		string shown = up.timerLabel.text + left.timerLabel.text;
 		Time.timeScale = 1;
 		Engine.Frame();
-		Assert.Equal(shown, up.timerLabel.text);
+		Assert.Equal(shown, up.timerLabel.text + left.timerLabel.text);
 	}
 }
