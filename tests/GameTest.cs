@@ -29,9 +29,9 @@ public abstract class GameTest
 		return g;
 	}
 
-	protected static T Add<T>(string name = null) where T : Component
+	protected static T Add<T>() where T : Component
 	{
-		return new GameObject(name ?? typeof(T).Name).AddComponent<T>();
+		return new GameObject(typeof(T).Name).AddComponent<T>();
 	}
 
 	protected static void Click(Component c) { c.SendMessage("OnMouseDown"); }

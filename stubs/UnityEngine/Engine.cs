@@ -84,7 +84,6 @@ namespace UnityEngine
         internal static int frameCount;
         public static float deltaTime { get; internal set; }
         public static float timeScale { get; set; } = 1;
-        public static float time { get { return (float)now; } }
     }
 
     /// <summary>Kept in memory, typed as in Unity: a key read as another type gives the default.</summary>
@@ -118,7 +117,7 @@ namespace UnityEngine
         public static void Quit() { quitRequested = true; }
     }
 
-    public enum KeyCode { None = 0, Escape = 27 }
+    public enum KeyCode { Escape = 27 }
 
     /// <summary>Axes and keys as the host sets them.</summary>
     public static class Input

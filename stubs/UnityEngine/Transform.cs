@@ -11,7 +11,6 @@ namespace UnityEngine
         public Vector3 position { get; set; }
         public Quaternion rotation { get; set; } = Quaternion.identity;
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public int childCount { get { return children.Count; } }
 
         public void SetParent(Transform newParent)
         {
