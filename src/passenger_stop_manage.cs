@@ -140,7 +140,7 @@ public class passenger_stop_manage : MonoBehaviour {
 				myhit6.collider.gameObject==stop1 && myhit7.collider.gameObject==stop1 && !isexit){
 				
 				Bus2.rigidbody.isKinematic=true;
-				Bus2.rigidbody.isKinematic=true;
+				anim.SetFloat("iswalk",1);
 				timeleft.islevelfailed=true;
 				StartCoroutine(waitonstop());
 				Debug.Log("exit");

@@ -23,25 +23,25 @@ public class MissionTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(2)]
-	[InlineData(1)]
-	public void PassengerBoardsAtStandAndLeavesAtStop(int total)
+	[InlineData("bus1", 2)]
+	[InlineData("bus2", 1)]
+	public void PassengerBoardsAtStandAndLeavesAtStop(string name, int total)
 	{
-		PlayerPrefs.SetString("selectedbus", "bus1");
+		PlayerPrefs.SetString("selectedbus", name);
 		var m = Obj("passenger manager").AddComponent<passenger_stop_manage>();
 		m.gameObject.AddComponent<Animator>();
 		m.noofpassengers = 1;
 		m.totalpassenger = total;
-		var bus = m.Bus = Bus("bus1");
-		var wheels = Wheels(bus);
-		m.Bus2 = Bus("bus2");
-		var wheels2 = Wheels(m.Bus2);
-		m.mywc = wheels[0]; m.mywc2 = wheels[1]; m.mywc3 = wheels[2]; m.mywc4 = wheels[3];
+		var wheels1 = Wheels(m.Bus = Bus("bus1"));
+		var wheels2 = Wheels(m.Bus2 = Bus("bus2"));
+		var bus = name == "bus1" ? m.Bus : m.Bus2;
+		var wheels = name == "bus1" ? wheels1 : wheels2;
+		m.mywc = wheels1[0]; m.mywc2 = wheels1[1]; m.mywc3 = wheels1[2]; m.mywc4 = wheels1[3];
 		m.mywc5 = wheels2[0]; m.mywc6 = wheels2[1]; m.mywc7 = wheels2[2]; m.mywc8 = wheels2[3];
 		m.stopstand = Place("stand", 0, 10);
 		m.stop1 = Place("stop", 10, 0, false);
-		m.entrancepoint1 = Place("entrance", 4, 10);
-		m.exitpoint1 = Place("exit", 12, 0);
+		m.entrancepoint1 = m.entrancepoint2 = Place("entrance", 4, 10);
+		m.exitpoint1 = m.exitpoint2 = Place("exit", 12, 0);
 		m.passengertoexit = Obj("walker");
 		m.nextpassneger = Place("next stop", 0, -10, false);
 		m.nextpassnegercharacter = Obj("next passenger", active: false);
@@ -54,7 +54,7 @@ public class MissionTests : GameTest
 		walk.transform.position = new Vector3(0, 0, 10);
 		var arrow = Add<ArrowGPS>().transform;
 		Engine.Frame();
-		Assert.False(m.Bus2.activeSelf);
+		Assert.False((bus == m.Bus ? m.Bus2 : m.Bus).activeSelf);
 		Assert.Equal(0, arrow.eulerAngles.y, 2);
 
 		Put(wheels, m.stopstand, m.stopstand, m.stopstand, Obj("road").AddComponent<Collider>().gameObject);
@@ -77,6 +77,7 @@ public class MissionTests : GameTest
 		Put(wheels, m.stop1);
 		Engine.Frame();
 		Assert.True(bus.rigidbody.isKinematic);
+		Assert.Equal(1, m.GetComponent<Animator>().GetFloat("iswalk"));
 		Engine.Frames(49);
 		Assert.True(m.stop1.activeSelf);
 		Engine.Frame();
