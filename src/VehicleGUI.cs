@@ -35,6 +35,7 @@ public class VehicleGUI : MonoBehaviour {
         Vector2 dialCentre = new Vector2(dialPos.x + dialTex.width / 2, dialPos.y + dialTex.height / 2);
         Matrix4x4 matrixBackup = GUI.matrix;
 
+        speed = car.CurrentSpeed;
         float normalisedSpeed = speed / topSpeed;
         // Lerp clamps the ratio to 0..1, so speeds above topSpeed hold the needle at
         // topSpeedAngle.

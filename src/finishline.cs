@@ -38,17 +38,17 @@ public class finishline : MonoBehaviour {
 		// Resets pause state, since the win and lose paths set timeScale to 0.
 		Time.timeScale = 1;
 		AudioListener.pause=false;
-		// Reaching levels 2 to 5 records them as the saved level; level 1 is never saved here.
-		if (levelnum == 2) {
+		// Reaching levels 2 to 5 saves them unless a higher level is saved; level 1 is never saved here.
+		if (levelnum == 2 && PlayerPrefs.GetInt ("savedlevel") < 2) {
 			PlayerPrefs.SetInt ("savedlevel", 2);
 		}
-		if (levelnum == 3) {
+		if (levelnum == 3 && PlayerPrefs.GetInt ("savedlevel") < 3) {
 			PlayerPrefs.SetInt ("savedlevel", 3);
 		}
-		if (levelnum == 4) {
+		if (levelnum == 4 && PlayerPrefs.GetInt ("savedlevel") < 4) {
 			PlayerPrefs.SetInt ("savedlevel", 4);
 		}
-		if (levelnum == 5) {
+		if (levelnum == 5 && PlayerPrefs.GetInt ("savedlevel") < 5) {
 			PlayerPrefs.SetInt ("savedlevel", 5);
 		}
 		string str = PlayerPrefs.GetString ("selectedbus");

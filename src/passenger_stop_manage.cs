@@ -12,8 +12,8 @@ public class passenger_stop_manage : MonoBehaviour {
 	public GameObject passengeronstop;
 	public GameObject passengertoexit;
 	/// <summary>
-	/// These statics outlive scene reloads. Start resets only islevelcompleted and isexit, so
-	/// passcount and pssenger_done carry over until reset elsewhere in this class.
+	/// These statics outlive scene reloads. Start resets islevelcompleted, isexit and pssenger_done,
+	/// so a restarted run counts its drop-offs from zero; passcount is reset at each boarding.
 	/// </summary>
 	public static int passcount=0;
 	public static int issit;
@@ -77,6 +77,7 @@ public class passenger_stop_manage : MonoBehaviour {
 		ArrowGPS.target = stopstand;
 		islevelcompleted = false;
 		isexit=false;
+		pssenger_done=0;
 		anim=GetComponent<Animator>();
 		im=passengeronstop.GetComponent<FollowTarget>();
 		

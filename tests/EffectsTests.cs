@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using GoogleMobileAds.Api;
 using GoogleMobileAds.iOS;
 using UnityEngine;
+using UnitySampleAssets.Vehicles.Car;
 using Xunit;
 
 public class EffectsTests : GameTest
@@ -41,13 +42,15 @@ public class EffectsTests : GameTest
 	public void SpeedDialTurnsNeedleBySpeedAboutItsCentre(float speed, float angle)
 	{
 		var dial = Add<VehicleGUI>();
+		var car = dial.gameObject.AddComponent<CarUserControl>().GetComponent<CarController>();
+		car.topSpeed = 200;
+		car.acceleration = speed;
 		dial.dialTex = new Texture2D(64, 64);
 		dial.needleTex = new Texture2D(120, 20);
 		dial.topSpeed = 100;
 		dial.stopAngle = -120;
 		dial.topSpeedAngle = 120;
-		dial.speed = speed;
-		Engine.Frame();
+		Engine.Frame(1);
 		Assert.Equal(new Rect(640, 360, 280, 280), GUI.drawn[0].position);
 		Assert.Equal(new Rect(780, 490, 120, 20), GUI.drawn[1].position);
 		Matrix4x4 m = GUI.drawn[1].matrix;

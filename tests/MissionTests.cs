@@ -28,6 +28,7 @@ public class MissionTests : GameTest
 	public void PassengerBoardsAtStandAndLeavesAtStop(string name, int total)
 	{
 		PlayerPrefs.SetString("selectedbus", name);
+		passenger_stop_manage.pssenger_done = 1; // as a run restarted after one drop-off leaves it
 		var m = Obj("passenger manager").AddComponent<passenger_stop_manage>();
 		m.gameObject.AddComponent<Animator>();
 		m.noofpassengers = 1;

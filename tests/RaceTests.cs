@@ -81,13 +81,16 @@ public class RaceTests : GameTest
 		return f;
 	}
 
-	[Fact]
-	public void FinishNeedsSixteenRingsThenKnocksOutLastRival()
+	[Theory]
+	[InlineData(2, 3)]
+	[InlineData(5, 5)]
+	public void FinishNeedsSixteenRingsThenKnocksOutLastRival(int saved, int kept)
 	{
+		PlayerPrefs.SetInt("savedlevel", saved);
 		PlayerPrefs.SetInt("car2state", 1);
 		PlayerPrefs.SetInt("rings", 15);
 		var f = Finish(3);
-		Assert.Equal(3, PlayerPrefs.GetInt("savedlevel"));
+		Assert.Equal(kept, PlayerPrefs.GetInt("savedlevel"));
 		Assert.False(f.car2.activeSelf);
 		Engine.Frame();
 		Assert.True(f.ringtxt.activeSelf && !f.levelwinGUI.activeSelf && !f.levelloseGUI.activeSelf);
