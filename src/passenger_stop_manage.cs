@@ -168,8 +168,7 @@ public class passenger_stop_manage : MonoBehaviour {
 			timeleft.islevelfailed=true;
 			levelcompleteGUI.SetActive(true);
 			levelcompletetext.SetActive(true);
-			// The counter is reset here because the static would otherwise carry into the next
-			// run.
+			// The counter is reset here, as Start also does for a run left unfinished.
 			pssenger_done=0;
 		}else{
 			// On every other drop-off, the next stop appears one second later and the arrow moves

@@ -17,7 +17,6 @@ public abstract class GameTest
 		HZInterstitialAd.shows = 0;
 		timeleft.islevelfailed = false;
 		flyingdetect.count = 0;
-		passenger_stop_manage.pssenger_done = 0;
 		ArrowGPS.target = null;
 	}
 
