@@ -1,14 +1,8 @@
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
-using UnitySampleAssets.Vehicles.Car;
-using System.Timers;
 using UnityEngine.EventSystems;
-using UnityEngine.UI;
-using UnityEngine.SocialPlatforms.GameCenter;
 public class LeftMovement : MonoBehaviour , IEventSystemHandler 
 {
 	
-	private CarUserControl CU;
 	public bool buttonHeld;
 	// Use this for initialization
 	public float maxSpeed = 10f;

@@ -1,8 +1,4 @@
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
-using UnitySampleAssets.Vehicles.Car;
-using System.Timers;
-using System;
 using System.Text.RegularExpressions;
 
 public class Next_level : MonoBehaviour {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using UnityEngine.EventSystems;
 
 public class moveleft : MonoBehaviour, IEventSystemHandler {
@@ -23,7 +22,6 @@ public class moveleft : MonoBehaviour, IEventSystemHandler {
 	/// write it back.
 	/// </summary>
 	public void Update(){
-		float movearrow=PlayerPrefs.GetFloat("move");
 		if(buttonHeld)
 		{
 			PlayerPrefs.SetFloat("move",-1);

@@ -29,7 +29,6 @@ public class passenger_stop_manage : MonoBehaviour {
 	public GameObject exitpoint1;
 	public GameObject exitpoint2;
 	Animator anim;
-	Animator bus2_door_anim;
 	GameObject bus_Main_body;
 	public GameObject bus2_body;
 	public GameObject stop1;

@@ -6,10 +6,6 @@ public class reverse : MonoBehaviour, IEventSystemHandler
 	public bool buttonHeld;
 	public GameObject playercar1,playercar2,playercar3,playercar4,playercar5;
 	public GameObject bus;
-	public reverse()
-    {
-		
-    }
     public void pressed1(BaseEventData eventData)
     {
         buttonHeld = true;

@@ -1,11 +1,9 @@
 using UnityEngine;
-using UnitySampleAssets.Vehicles.Car;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 public class righmovemnet : MonoBehaviour, IEventSystemHandler
 {
-    private CarUserControl CU;
     private bool buttonHeld;
 	public Button btn2;
 	private moveleft lf;
@@ -31,7 +29,6 @@ public class righmovemnet : MonoBehaviour, IEventSystemHandler
 	// Update is called once per frame
 	public void Update() {
 
-		float m = PlayerPrefs.GetFloat ("move");
 	
 		if (buttonHeld) {
 			PlayerPrefs.SetFloat("move",1f);

@@ -1,5 +1,5 @@
-// Stand-in for Unity's UI (UnityEngine.UI), event system interfaces (UnityEngine.EventSystems) and
-// social platforms (placeholders, so the scripts' using lines stay). The host calls the handlers.
+// Stand-in for Unity's UI (UnityEngine.UI) and event system interfaces (UnityEngine.EventSystems).
+// The host calls the handlers.
 namespace UnityEngine.UI
 {
     public class Graphic : MonoBehaviour
@@ -32,14 +32,4 @@ namespace UnityEngine.EventSystems
         public Vector2 position { get; set; }
         public Camera pressEventCamera { get; set; }
     }
-}
-
-namespace UnityEngine.SocialPlatforms
-{
-    public class Local { }
-}
-
-namespace UnityEngine.SocialPlatforms.GameCenter
-{
-    public class GameCenterPlatform { }
 }

@@ -12,7 +12,6 @@ namespace UnitySampleAssets.Vehicles.Car
 
         private CarController m_Car; // the car controller we want to use
         public float h;
-        private float count;
 
         private void Awake()
         {
@@ -22,11 +21,6 @@ namespace UnitySampleAssets.Vehicles.Car
 
         private void FixedUpdate()
         {
-            int ss = (int)m_Car.CurrentSpeed;
-            if (ss <= 0)
-            {
-                ss = 0;
-            }
             // Read every physics step so a steering value saved elsewhere applies at once; a
             // missing key returns 0, so the car drives straight.
             h= PlayerPrefs.GetFloat("move");
