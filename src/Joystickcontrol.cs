@@ -24,8 +24,7 @@ public class Joystickcontrol : MonoBehaviour, IDragHandler, IPointerUpHandler, I
 	void Start () 
 	{
 
-		string laval=Application.loadedLevelName;
-		if (!(laval).Equals("1"))
+		if (!Application.loadedLevelName.Equals("1"))
 		{
 			for(int i=0;i<jumpHurdlemain.Length;i++)
 			{

@@ -17,7 +17,7 @@ public class Next_level : MonoBehaviour {
 			if (int.TryParse(s,out number)) 
 			{
 				Debug.Log (s);
-				val=int.Parse(s);
+				val=number;
 			}
 		}
 

@@ -10,19 +10,13 @@ public class VehicleGUI : MonoBehaviour {
     public float topSpeedAngle;
     public float speed;
 
-    float dialPos1;
-    float dialPos2;
-
     UnitySampleAssets.Vehicles.Car.CarController car;
 
     void Start() {
 
         // Integer division: 1920 wide gives x 640.
-        dialPos1 = Screen.width/3;
-        dialPos2 = Screen.height/3;
-
-        dialPos.x = dialPos1;
-        dialPos.y = dialPos2;
+        dialPos.x = Screen.width/3;
+        dialPos.y = Screen.height/3;
 
         dialTex.width = 280;
         dialTex.height = 280;

@@ -20,7 +20,7 @@ public class flyingdetect : MonoBehaviour {
 		if (this.gameObject.tag != "Player") {
 						count = 0;
 						isfly = false;
-						fan = this.transform.GetChild (0).GetComponent<Transform> ();
+						fan = this.transform.GetChild (0);
 						anim = GetComponent<Animator> ();
 				}
 	

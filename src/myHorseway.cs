@@ -46,7 +46,7 @@ public class myHorseway : MonoBehaviour {
 			
 			// Each frame the rotation turns a deltaTime fraction of the remaining angle towards
 			// the target.
-			transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime * 1);
+			transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime);
 			
 		} else {
 			
@@ -59,7 +59,7 @@ public class myHorseway : MonoBehaviour {
 			rotation = Quaternion.LookRotation (temp.position - transform.position);
 			
 			
-			transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime * 1);
+			transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime);
 		}
 		
 		

@@ -9,7 +9,6 @@ public class postext : MonoBehaviour {
 	void Start ()
 	{
 		Carpostext = GetComponent<Text>();
-		laptext=laptext.GetComponent<Text>();
 
 	}
 	
