@@ -151,10 +151,10 @@ public class Joystickcontrol : MonoBehaviour, IDragHandler, IPointerUpHandler, I
 			jumpHurdle2[i].enabled=false;
 
 		}
-		StartCoroutine (Example ());
+		StartCoroutine (EndJump ());
 
 	}
-	IEnumerator Example() 
+	IEnumerator EndJump() 
 	{
 		
 		yield return new WaitForSeconds(1.5f);

@@ -3,13 +3,13 @@ using System.Text.RegularExpressions;
 
 public class Next_level : MonoBehaviour {
 	public string Next_level_name;
-	private int val;
+	private int levelnum;
 	// Use this for initialization
 	void Start () 
 	{
 	
 		// Splits on runs of non-digits, and the last number wins. "Level12" gives 12. A name with
-		// no digits leaves val at 0.
+		// no digits leaves levelnum at 0.
 		string[] strArray = Regex.Split(Next_level_name ,@"\D+");
 		foreach(string s in strArray)
 		{
@@ -17,7 +17,7 @@ public class Next_level : MonoBehaviour {
 			if (int.TryParse(s,out number)) 
 			{
 				Debug.Log (s);
-				val=number;
+				levelnum=number;
 			}
 		}
 
@@ -32,7 +32,7 @@ public class Next_level : MonoBehaviour {
 		Heyzap.HZInterstitialAd.Fetch();
 		Heyzap.HZInterstitialAd.Show();
 		// Levels above 5 set buslock to 1. All other levels, including 0, set it to 0.
-		if (val>5)
+		if (levelnum>5)
 		{
 			PlayerPrefs.SetInt("buslock",1);
 		}
@@ -40,7 +40,7 @@ public class Next_level : MonoBehaviour {
 		{
 			PlayerPrefs.SetInt("buslock",0);
 		}
-		PlayerPrefs.SetInt("savedlevel",val);
+		PlayerPrefs.SetInt("savedlevel",levelnum);
 		Debug.Log ("levelname : "+Next_level_name);
 	Application.LoadLevel (Next_level_name);
 

@@ -1,15 +1,15 @@
 using UnityEngine;
 
 public class TestingScript : MonoBehaviour {
-private Rigidbody[] r;
+private Rigidbody[] bodies;
 	// Use this for initialization
 	void Start () {
-		r = transform.GetComponentsInChildren<Rigidbody>();
-		foreach (Rigidbody rt in r)
+		bodies = transform.GetComponentsInChildren<Rigidbody>();
+		foreach (Rigidbody body in bodies)
 		{
 			// Kinematic bodies, including this object's own, ignore forces and gravity until
 			// switched back.
-			rt.isKinematic = true;
+			body.isKinematic = true;
 		}
 
 	}

@@ -51,11 +51,11 @@ public class finishline : MonoBehaviour {
 		if (levelnum == 5 && PlayerPrefs.GetInt ("savedlevel") < 5) {
 			PlayerPrefs.SetInt ("savedlevel", 5);
 		}
-		string str = PlayerPrefs.GetString ("selectedbus");
+		string selectedbus = PlayerPrefs.GetString ("selectedbus");
 		
 		
 		// An unmatched or empty "selectedbus" leaves all player buses in their scene state.
-		if (str.Equals ("bus1")) {
+		if (selectedbus.Equals ("bus1")) {
 			
 			playercar1.SetActive (true);
 			playercar2.SetActive (false);
@@ -63,7 +63,7 @@ public class finishline : MonoBehaviour {
 			playercar4.SetActive (false);
 			playercar5.SetActive (false);
 		}
-		if (str.Equals ("bus2")) {
+		if (selectedbus.Equals ("bus2")) {
 			
 			playercar2.SetActive (true);
 			playercar1.SetActive (false);
@@ -71,7 +71,7 @@ public class finishline : MonoBehaviour {
 			playercar4.SetActive (false);
 			playercar5.SetActive (false);
 		}
-		if (str.Equals ("bus3")) {
+		if (selectedbus.Equals ("bus3")) {
 			
 			playercar3.SetActive (true);
 			playercar2.SetActive (false);
@@ -79,7 +79,7 @@ public class finishline : MonoBehaviour {
 			playercar4.SetActive (false);
 			playercar5.SetActive (false);
 		}
-		if (str.Equals ("bus4")) {
+		if (selectedbus.Equals ("bus4")) {
 			
 			playercar4.SetActive (true);
 			playercar3.SetActive (false);
@@ -87,7 +87,7 @@ public class finishline : MonoBehaviour {
 			playercar1.SetActive (false);
 			playercar5.SetActive (false);
 		}
-		if (str.Equals ("bus5")) {
+		if (selectedbus.Equals ("bus5")) {
 			
 			playercar5.SetActive (true);
 			playercar4.SetActive (false);

@@ -5,14 +5,14 @@ using UnityEngine.UI;
 /// Turns a UI gear one degree clockwise each frame.
 /// </summary>
 public class gear2roate : MonoBehaviour {
-	Image  gear1;
+	Image  gear2;
 	// Use this for initialization
 	void Start () {
-		gear1 = GetComponent<Image> ();
+		gear2 = GetComponent<Image> ();
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		gear1.transform.Rotate(0, 0, -1);
+		gear2.transform.Rotate(0, 0, -1);
 	}
 }

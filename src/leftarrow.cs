@@ -21,7 +21,7 @@ public class leftarrow : MonoBehaviour {
 	public GameObject lock5text;
 	public Text locktext;
 	public int valueforlock;
-	private int isjeeplocked;
+	private int savedlevel;
 	private bool isbusselected;
 	private bool iscar2unlocked;
 	private bool iscar3unlocked;
@@ -29,26 +29,26 @@ public class leftarrow : MonoBehaviour {
 	private bool iscar5unlocked;
 	// Use this for initialization
 	void Start () {
-		isjeeplocked=PlayerPrefs.GetInt("savedlevel");
+		savedlevel=PlayerPrefs.GetInt("savedlevel");
 		locktext=GetComponent<Text>();
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		Debug.Log(""+isjeeplocked);
-		if(isjeeplocked==2){
+		Debug.Log(""+savedlevel);
+		if(savedlevel==2){
 			iscar2unlocked=true;
 		}
-		if(isjeeplocked==3){
+		if(savedlevel==3){
 			iscar2unlocked=true;
 			iscar3unlocked=true;
 		}
-		if(isjeeplocked==4){
+		if(savedlevel==4){
 			iscar2unlocked=true;
 			iscar3unlocked=true;
 			iscar4unlocked=true;
 		}
-		if(isjeeplocked==5){
+		if(savedlevel==5){
 			iscar2unlocked=true;
 			iscar3unlocked=true;
 			iscar4unlocked=true;

@@ -11,7 +11,7 @@ public class myHorseway : MonoBehaviour {
 	public Quaternion rotation;
 	public Transform temp;
 	public Vector3 fwd;
-	private Vector3 f;
+	private Vector3 forward;
 	public GameObject dino;
 	
 	
@@ -37,10 +37,10 @@ public class myHorseway : MonoBehaviour {
 			transform.gameObject.animation.CrossFade("Horse_Run", 0.02f);
 			
 			// Movement uses the forward direction saved on the previous frame. On the first frame
-			// f is still zero, so nothing moves. Speed is counted in units per frame.
-			transform.position += f * horseSpeed ;
+			// forward is still zero, so nothing moves. Speed is counted in units per frame.
+			transform.position += forward * horseSpeed ;
 			
-			f = transform.TransformDirection (Vector3.forward);
+			forward = transform.TransformDirection (Vector3.forward);
 			
 			rotation = Quaternion.LookRotation (temp.position - transform.position);
 			
@@ -52,9 +52,9 @@ public class myHorseway : MonoBehaviour {
 			
 			horseSpeed=0.4f;
 			transform.gameObject.animation.CrossFade("Horse_Walk", 0.02f);
-			transform.position += f * horseSpeed ;
+			transform.position += forward * horseSpeed ;
 			
-			f = transform.TransformDirection (Vector3.forward);
+			forward = transform.TransformDirection (Vector3.forward);
 			
 			rotation = Quaternion.LookRotation (temp.position - transform.position);
 			

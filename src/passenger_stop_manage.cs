@@ -12,7 +12,7 @@ public class passenger_stop_manage : MonoBehaviour {
 	public GameObject passengeronstop;
 	public GameObject passengertoexit;
 	/// <summary>
-	/// These statics outlive scene reloads. Start resets islevelcompleted, isexit and pssenger_done,
+	/// These statics outlive scene reloads. Start resets islevelcompleted, isexit and passenger_done,
 	/// so a restarted run counts its drop-offs from zero; passcount is reset at each boarding.
 	/// </summary>
 	public static int passcount=0;
@@ -32,7 +32,7 @@ public class passenger_stop_manage : MonoBehaviour {
 	GameObject bus_Main_body;
 	public GameObject bus2_body;
 	public GameObject stop1;
-	FollowTarget im;
+	FollowTarget passengerfollow;
 	public static bool isexit;
 	public GameObject stopstand;
 	public GameObject entrancepoint;
@@ -41,7 +41,7 @@ public class passenger_stop_manage : MonoBehaviour {
 	public GameObject levelcompleteGUI;
 	public GameObject levelcompletetext;
 	public int totalpassenger;
-	public static int pssenger_done;
+	public static int passenger_done;
 	public static bool islevelcompleted;
 	public GameObject nextpassneger;
 	public GameObject nextpassnegercharacter;
@@ -76,9 +76,9 @@ public class passenger_stop_manage : MonoBehaviour {
 		ArrowGPS.target = stopstand;
 		islevelcompleted = false;
 		isexit=false;
-		pssenger_done=0;
+		passenger_done=0;
 		anim=GetComponent<Animator>();
-		im=passengeronstop.GetComponent<FollowTarget>();
+		passengerfollow=passengeronstop.GetComponent<FollowTarget>();
 		
 		
 		
@@ -101,7 +101,7 @@ public class passenger_stop_manage : MonoBehaviour {
 				timeleft.islevelfailed=true;
 				stop1.SetActive(true);
 				anim.SetFloat("iswalk",2);
-				im.enabled=true;
+				passengerfollow.enabled=true;
 				Bus.rigidbody.isKinematic=true;
 				Debug.Log("stand");
 			}
@@ -131,7 +131,7 @@ public class passenger_stop_manage : MonoBehaviour {
 				timeleft.islevelfailed=true;
 				stop1.SetActive(true);
 				anim.SetFloat("iswalk",2);
-				im.enabled=true;
+				passengerfollow.enabled=true;
 				Bus2.rigidbody.isKinematic=true;
 				Debug.Log("stand");
 			}
@@ -154,21 +154,21 @@ public class passenger_stop_manage : MonoBehaviour {
 		Instantiate(passengertoexit,exitpoint.transform.position,exitpoint.transform.rotation);
 		stop1.SetActive(false);
 		// The flag is cleared just above with no yield in between, so the completion check depends
-		// only on pssenger_done reaching totalpassenger. With totalpassenger 3, the third drop-off
+		// only on passenger_done reaching totalpassenger. With totalpassenger 3, the third drop-off
 		// shows the complete screen.
 		timeleft.islevelfailed=false;
 		Bus.rigidbody.isKinematic=false;
 		Bus2.rigidbody.isKinematic=false;
 		issit=0;
 		isexit=true;
-		pssenger_done=pssenger_done+1;
-		Debug.Log(""+pssenger_done);
-		if(pssenger_done==totalpassenger && !timeleft.islevelfailed){
+		passenger_done=passenger_done+1;
+		Debug.Log(""+passenger_done);
+		if(passenger_done==totalpassenger && !timeleft.islevelfailed){
 			timeleft.islevelfailed=true;
 			levelcompleteGUI.SetActive(true);
 			levelcompletetext.SetActive(true);
 			// The counter is reset here, as Start also does for a run left unfinished.
-			pssenger_done=0;
+			passenger_done=0;
 		}else{
 			// On every other drop-off, the next stop appears one second later and the arrow moves
 			// to it.

@@ -6,7 +6,7 @@ public class righmovemnet : MonoBehaviour, IEventSystemHandler
 {
     private bool buttonHeld;
 	public Button btn2;
-	private moveleft lf;
+	private moveleft leftbutton;
 
     public float maxSpeed = 10f;
 
@@ -23,7 +23,7 @@ public class righmovemnet : MonoBehaviour, IEventSystemHandler
 	// Use this for initialization
 	void Start () {
 		// btn2 must carry a moveleft component; Update reads its buttonHeld every frame.
-		lf = btn2.GetComponent<moveleft> ();
+		leftbutton = btn2.GetComponent<moveleft> ();
 	}
 	
 	// Update is called once per frame
@@ -35,7 +35,7 @@ public class righmovemnet : MonoBehaviour, IEventSystemHandler
 		}
 		// Cleared only when both buttons are up, so releasing right keeps a value set by a held
 		// left button.
-		if ((lf.buttonHeld == false) &&(buttonHeld == false)) 
+		if ((leftbutton.buttonHeld == false) &&(buttonHeld == false)) 
 		{
 			PlayerPrefs.SetFloat("move",0f);
 			

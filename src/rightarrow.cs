@@ -15,7 +15,7 @@ public GameObject bus4;
 public GameObject bus5;
 public GameObject selectbtn;
 public GameObject jeep2lock;
-int isjeeplocked;
+int savedlevel;
 public GameObject lock2text;
 public GameObject lock3text;
 public GameObject lock4text;
@@ -31,7 +31,7 @@ public int valueforlock;
 	
 		// This is read only once, at Start. The saved level count decides which vehicles Update
 		// unlocks.
-		isjeeplocked = PlayerPrefs.GetInt("savedlevel");
+		savedlevel = PlayerPrefs.GetInt("savedlevel");
 
 	}
 
@@ -39,26 +39,26 @@ public int valueforlock;
 
 	void Update () 
 	{
-Debug.Log(""+isjeeplocked);
+Debug.Log(""+savedlevel);
 		// Only exact values 2 to 5 unlock anything, and each one unlocks every vehicle up to that
 		// number. For example, 3 unlocks vehicles 2 and 3. These flags are never set back to
 		// false.
-		if(isjeeplocked==2)
+		if(savedlevel==2)
 		{
 			iscar2unlocked = true;
 		}
-		if(isjeeplocked==3)
+		if(savedlevel==3)
 		{
 			iscar2unlocked = true;
 			iscar3unlocked = true;
 		}
-		if(isjeeplocked==4)
+		if(savedlevel==4)
 		{
 			iscar2unlocked = true;
 			iscar3unlocked = true;
 			iscar4unlocked = true;
 		}
-		if(isjeeplocked==5)
+		if(savedlevel==5)
 		{
 			iscar2unlocked = true;
 			iscar3unlocked = true;

@@ -11,7 +11,7 @@ public class timeleft : MonoBehaviour {
 	public static GameObject nextbtn;
 	int minutes;
 	int seconds;
-	int time2;
+	int wholeseconds;
 
 	void Start () 
 	{
@@ -21,20 +21,20 @@ public class timeleft : MonoBehaviour {
 	
 	void Update () 
 	{
-	// minutes and seconds use the previous frame's time2, so the label lags one frame.
+	// minutes and seconds use the previous frame's wholeseconds, so the label lags one frame.
 	if(!islevelfailed){
 			time -= Time.deltaTime;
-			minutes = time2/60; 
-			seconds = time2 % 60;}
-		if(time2>= 0 && !islevelfailed)
+			minutes = wholeseconds/60; 
+			seconds = wholeseconds % 60;}
+		if(wholeseconds>= 0 && !islevelfailed)
 		{
 
-			time2=(int)time;
+			wholeseconds=(int)time;
 			timerLabel.text = string.Format("{0:0}:{1:00}", minutes, seconds);
 		}
 		// The cast truncates toward zero, so -0.5 becomes 0. The level fails only once time
 		// reaches -1.
-		if(time2<0 && !islevelfailed)
+		if(wholeseconds<0 && !islevelfailed)
 		{
 			islevelfailed=true;
 			levelcompleteGUI.SetActive(true);

@@ -8,14 +8,14 @@ public Text timerLabel;
 	int seconds;
 	float fraction;
 	float time;
-	int time2;
+	int wholeseconds;
 	void Update () 
 	{
 		if(!timeleft.islevelfailed){
 		time += Time.deltaTime;
-		time2=(int)time;
-		minutes = time2/60; 
-		seconds = time2 % 60;
+		wholeseconds=(int)time;
+		minutes = wholeseconds/60; 
+		seconds = wholeseconds % 60;
 		// This is hundredths of a second. For example, time 65.25 gives 1 : 05 and a fraction of
 		// 25.
 		fraction = (time * 100) % 100;

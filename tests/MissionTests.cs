@@ -28,7 +28,7 @@ public class MissionTests : GameTest
 	public void PassengerBoardsAtStandAndLeavesAtStop(string name, int total)
 	{
 		PlayerPrefs.SetString("selectedbus", name);
-		passenger_stop_manage.pssenger_done = 1; // as a run restarted after one drop-off leaves it
+		passenger_stop_manage.passenger_done = 1; // as a run restarted after one drop-off leaves it
 		var m = Obj("passenger manager").AddComponent<passenger_stop_manage>();
 		m.gameObject.AddComponent<Animator>();
 		m.noofpassengers = 1;
@@ -87,7 +87,7 @@ public class MissionTests : GameTest
 		Engine.Frames(50);
 		Assert.Equal(total == 1, m.levelcompleteGUI.activeSelf && m.levelcompletetext.activeSelf);
 		Assert.Equal(total == 2, m.nextpassneger.activeSelf && m.nextpassnegercharacter.activeSelf && !m.cureentstoppassneger.activeSelf);
-		Assert.Equal(total == 2 ? 1 : 0, passenger_stop_manage.pssenger_done);
+		Assert.Equal(total == 2 ? 1 : 0, passenger_stop_manage.passenger_done);
 		Engine.Frame();
 		Assert.Equal(total == 2 ? 180 : 90, arrow.eulerAngles.y, 2);
 	}
