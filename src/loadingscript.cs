@@ -15,6 +15,8 @@ public class loadingscript : MonoBehaviour {
 	}
 	void loadlevel(){
 		PlayerPrefs.SetInt("gamestart",1);
+		// A level started from here counts its passenger drop-offs from zero.
+		passenger_stop_manage.passenger_done=0;
 		Application.LoadLevel(leveltobeloaded);
 	}
 }

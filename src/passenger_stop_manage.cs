@@ -12,8 +12,9 @@ public class passenger_stop_manage : MonoBehaviour {
 	public GameObject passengeronstop;
 	public GameObject passengertoexit;
 	/// <summary>
-	/// These statics outlive scene reloads. Start resets islevelcompleted, isexit and passenger_done,
-	/// so a restarted run counts its drop-offs from zero; passcount is reset at each boarding.
+	/// These statics outlive scene reloads and are shared by a level's passenger groups. Start resets
+	/// islevelcompleted and isexit; passcount is reset at each boarding and passenger_done at the
+	/// last drop-off, or where a run starts again (restartlevel, loadingscript).
 	/// </summary>
 	public static int passcount=0;
 	public static int issit;
@@ -76,7 +77,6 @@ public class passenger_stop_manage : MonoBehaviour {
 		ArrowGPS.target = stopstand;
 		islevelcompleted = false;
 		isexit=false;
-		passenger_done=0;
 		anim=GetComponent<Animator>();
 		passengerfollow=passengeronstop.GetComponent<FollowTarget>();
 		
@@ -167,7 +167,7 @@ public class passenger_stop_manage : MonoBehaviour {
 			timeleft.islevelfailed=true;
 			levelcompleteGUI.SetActive(true);
 			levelcompletetext.SetActive(true);
-			// The counter is reset here, as Start also does for a run left unfinished.
+			// The counter is reset here for the next run.
 			passenger_done=0;
 		}else{
 			// On every other drop-off, the next stop appears one second later and the arrow moves

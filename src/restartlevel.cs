@@ -17,6 +17,8 @@ public class restartlevel : MonoBehaviour {
 		// reset before the reload. Otherwise a restart from pause would come back frozen.
 		AudioListener.pause=false;
 		Time.timeScale = 1;
+		// The passenger drop-off count survives it too, and the restarted run counts from zero.
+		passenger_stop_manage.passenger_done=0;
 		Application.LoadLevel(Application.loadedLevelName);
 	}
 }

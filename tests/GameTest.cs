@@ -17,6 +17,7 @@ public abstract class GameTest
 		HZInterstitialAd.shows = 0;
 		timeleft.islevelfailed = false;
 		flyingdetect.count = 0;
+		passenger_stop_manage.passenger_done = 0;
 		ArrowGPS.target = null;
 	}
 

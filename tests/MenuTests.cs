@@ -116,6 +116,7 @@ public class MenuTests : GameTest
 	{
 		PlayerPrefs.SetString("leveltoload", "7");
 		Application.loadedLevelName = "loadinglevel";
+		passenger_stop_manage.passenger_done = 1;
 		Add<loadingscript>();
 		var gear1 = Add<gearrotate1>();
 		gear1.gameObject.AddComponent<Image>();
@@ -128,6 +129,7 @@ public class MenuTests : GameTest
 		Engine.Frames(2, 0.5f);
 		Assert.Equal("7", Application.loadedLevelName);
 		Assert.Equal(1, PlayerPrefs.GetInt("gamestart"));
+		Assert.Equal(0, passenger_stop_manage.passenger_done);
 	}
 
 	[Fact]
@@ -154,11 +156,13 @@ public class MenuTests : GameTest
 		var restart = Add<restartlevel>();
 		Time.timeScale = 0;
 		AudioListener.pause = true;
+		passenger_stop_manage.passenger_done = 1;
 		Click(restart);
 		Assert.True(restart == null);
 		Assert.Equal("4", Application.loadedLevelName);
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(AudioListener.pause);
+		Assert.Equal(0, passenger_stop_manage.passenger_done);
 	}
 
 	[Theory]

@@ -23,36 +23,48 @@ public class MissionTests : GameTest
 	}
 
 	[Theory]
-	[InlineData("bus1", 2)]
-	[InlineData("bus2", 1)]
-	public void PassengerBoardsAtStandAndLeavesAtStop(string name, int total)
+	[InlineData("bus1")]
+	[InlineData("bus2")]
+	public void PassengerBoardsAtStandAndLeavesAtStop(string name)
 	{
 		PlayerPrefs.SetString("selectedbus", name);
-		passenger_stop_manage.passenger_done = 1; // as a run restarted after one drop-off leaves it
-		var m = Obj("passenger manager").AddComponent<passenger_stop_manage>();
-		m.gameObject.AddComponent<Animator>();
-		m.noofpassengers = 1;
-		m.totalpassenger = total;
-		var wheels1 = Wheels(m.Bus = Bus("bus1"));
-		var wheels2 = Wheels(m.Bus2 = Bus("bus2"));
-		var bus = name == "bus1" ? m.Bus : m.Bus2;
+		var buses = new[] { Bus("bus1"), Bus("bus2") };
+		var wheels1 = Wheels(buses[0]);
+		var wheels2 = Wheels(buses[1]);
+		var bus = name == "bus1" ? buses[0] : buses[1];
 		var wheels = name == "bus1" ? wheels1 : wheels2;
-		m.mywc = wheels1[0]; m.mywc2 = wheels1[1]; m.mywc3 = wheels1[2]; m.mywc4 = wheels1[3];
-		m.mywc5 = wheels2[0]; m.mywc6 = wheels2[1]; m.mywc7 = wheels2[2]; m.mywc8 = wheels2[3];
-		m.stopstand = Place("stand", 0, 10);
-		m.stop1 = Place("stop", 10, 0, false);
-		m.entrancepoint1 = m.entrancepoint2 = Place("entrance", 4, 10);
-		m.exitpoint1 = m.exitpoint2 = Place("exit", 12, 0);
-		m.passengertoexit = Obj("walker");
+		var gui = Obj("gui", active: false);
+		var text = Obj("complete", active: false);
+		// A passenger group as the level holds it; the run has two drop-offs in all.
+		passenger_stop_manage Group(GameObject host, GameObject stand, float stopx)
+		{
+			var g = host.AddComponent<passenger_stop_manage>();
+			host.AddComponent<Animator>();
+			g.noofpassengers = 1;
+			g.totalpassenger = 2;
+			g.Bus = buses[0]; g.Bus2 = buses[1];
+			g.mywc = wheels1[0]; g.mywc2 = wheels1[1]; g.mywc3 = wheels1[2]; g.mywc4 = wheels1[3];
+			g.mywc5 = wheels2[0]; g.mywc6 = wheels2[1]; g.mywc7 = wheels2[2]; g.mywc8 = wheels2[3];
+			g.stopstand = stand;
+			g.stop1 = Place("stop", stopx, 0, false);
+			g.entrancepoint1 = g.entrancepoint2 = Place("entrance", 4, stand.transform.position.z);
+			g.exitpoint1 = g.exitpoint2 = Place("exit", stopx + 2, 0);
+			g.passengertoexit = Obj("walker");
+			g.levelcompleteGUI = gui;
+			g.levelcompletetext = text;
+			var follow = (g.passengeronstop = Obj("passenger")).AddComponent<FollowTarget>();
+			follow.enabled = false;
+			follow.target = g.entrancepoint1.transform;
+			follow.transform.position = stand.transform.position;
+			return g;
+		}
+		var m = Group(Obj("passenger manager"), Place("stand", 0, 10), 10);
 		m.nextpassneger = Place("next stop", 0, -10, false);
 		m.nextpassnegercharacter = Obj("next passenger", active: false);
+		// The second group's manager sits on its passenger, hidden until the first drop-off shows it.
+		var second = Group(m.nextpassnegercharacter, m.nextpassneger, -10);
 		m.cureentstoppassneger = Obj("stand passenger");
-		m.levelcompleteGUI = Obj("gui", active: false);
-		m.levelcompletetext = Obj("complete", active: false);
-		var walk = (m.passengeronstop = Obj("passenger")).AddComponent<FollowTarget>();
-		walk.enabled = false;
-		walk.target = m.entrancepoint1.transform;
-		walk.transform.position = new Vector3(0, 0, 10);
+		var walk = m.passengeronstop.GetComponent<FollowTarget>();
 		var arrow = Add<ArrowGPS>().transform;
 		Engine.Frame();
 		Assert.False((bus == m.Bus ? m.Bus2 : m.Bus).activeSelf);
@@ -85,11 +97,19 @@ public class MissionTests : GameTest
 		Assert.Equal(12, GameObject.Find("walker(Clone)").transform.position.x);
 		Assert.False(m.stop1.activeSelf || bus.rigidbody.isKinematic);
 		Engine.Frames(50);
-		Assert.Equal(total == 1, m.levelcompleteGUI.activeSelf && m.levelcompletetext.activeSelf);
-		Assert.Equal(total == 2, m.nextpassneger.activeSelf && m.nextpassnegercharacter.activeSelf && !m.cureentstoppassneger.activeSelf);
-		Assert.Equal(total == 2 ? 1 : 0, passenger_stop_manage.passenger_done);
+		Assert.False(gui.activeSelf || text.activeSelf);
+		Assert.True(m.nextpassneger.activeSelf && m.nextpassnegercharacter.activeSelf && !m.cureentstoppassneger.activeSelf);
+		Assert.Equal(1, passenger_stop_manage.passenger_done);
 		Engine.Frame();
-		Assert.Equal(total == 2 ? 180 : 90, arrow.eulerAngles.y, 2);
+		Assert.Equal(180, arrow.eulerAngles.y, 2);
+
+		Put(wheels, second.stopstand);
+		Engine.Frame();
+		second.SendMessage("OnTriggerEnter", second.entrancepoint1.GetComponent<Collider>());
+		Put(wheels, second.stop1);
+		Engine.Frames(51);
+		Assert.True(gui.activeSelf && text.activeSelf);
+		Assert.Equal(0, passenger_stop_manage.passenger_done);
 	}
 
 	[Fact]
